@@ -10,9 +10,10 @@
         <table>
             <tr id="trEmployeeID" runat="server">
                 <td><asp:Label ID="lbl_Employee" runat="server" /></td>
-                <td><asp:TextBox ID="txt_EmployeeId" runat="server" /> <asp:TextBox ID="txt_Name" runat="server" /></td>
+                <td><asp:TextBox ID="txt_EmployeeId" runat="server" /> <asp:TextBox ID="txt_Name" runat="server" />
+                    <a href="#" onclick="window.open('TA_UI_Transactions_EmployeeSearch.aspx', 'EmployeeSearch', 'width=500,height=400'); return false;">Search</a></td>
             </tr>
-            <tr id="trWFHEligibility" runat="server"><td colspan="2"></td></tr>
+            <tr id="trWFHEligibility" runat="server"><td colspan="2">Only WFH-eligible employees can be chosen.</td></tr>
             <tr>
                 <td><asp:Label ID="lbl_FromDate" runat="server" /></td>
                 <td><asp:TextBox ID="txt_FromDate" runat="server" />
