@@ -20,4 +20,14 @@ public class ShiftEvenData
             return blnReportsBasedOn ? "Forwarded" : "Approved";
         return string.Empty;
     }
+
+    public DataSet SelectShifts()
+    {
+        return DataAccess.GetDataSet("SELECT ShiftId, ShiftName FROM Shifts");
+    }
+
+    public DataSet SelectShiftRoaster()
+    {
+        return DataAccess.GetDataSet("SELECT * FROM ShiftRoaster");
+    }
 }

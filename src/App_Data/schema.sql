@@ -34,3 +34,8 @@ INSERT INTO EmailScripts VALUES ('WFH Application Form', '<html dir="<<ltr_rtl>>
 <p><<lblEmployeeID>>: <<EmployeeID>><br><<lblEmployeeName>>: <<EmployeeName>><br><<lblApplicationDate>>: <<ApplicationDate>><br>
 <<lblWFHDate>>: <<WFHDate>><br><<lblReason>>: <<Reason>><br><<lblRemarks>>: <<Remarks>><br><<lblStatus>>: <<Status>></p>
 <font face="Arial" size="2"><a href="<<LinkData>>">Click here for approval </a></font></body></html>');
+
+CREATE TABLE Shifts (ShiftId INTEGER PRIMARY KEY, ShiftName TEXT);
+INSERT INTO Shifts VALUES (1, 'General'), (2, 'Morning'), (3, 'Night');
+CREATE TABLE ShiftRoaster (Employee_Code TEXT, Pattern1 INTEGER, Pattern2 INTEGER, Pattern3 INTEGER, Pattern4 INTEGER);
+INSERT INTO ShiftRoaster VALUES ('E001', 1, 1, 2, 2), ('E002', 2, 1, 1, 3), ('M001', 1, 2, 2, 1);

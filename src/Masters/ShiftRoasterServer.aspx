@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ShiftRoasterServer.aspx.cs" Inherits="Masters_ShiftRoasterServer" %>
