@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="TA_UI_Transactions_WFHAdd.aspx.cs" Inherits="Transactions_TA_UI_Transactions_WFHAdd" %>
 <html>
+<head><meta charset="utf-8" /></head>
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
