@@ -16,7 +16,7 @@
         <asp:Button ID="btn_Search" runat="server" Text="Search" OnClick="btn_Search_Click" />
         <asp:Repeater ID="rpt_Employees" runat="server">
             <ItemTemplate>
-                <br /><a href="#" onclick="pick('<%# Eval("Employee_Code") %>', '<%# Eval("EmployeeName") %>', <%# Eval("EmpAutoID") %>); return false;"><%# Eval("Employee_Code") %> <%# Eval("EmployeeName") %></a>
+                <br /><a href="#" onclick="pick('<%# Eval("Employee_Code") %>', '<%# HttpUtility.JavaScriptStringEncode(Convert.ToString(Eval("EmployeeName"))) %>', <%# Eval("EmpAutoID") %>); return false;"><%# Eval("Employee_Code") %> <%# Eval("EmployeeName") %></a>
                 WFH eligible: <%# Convert.ToBoolean(Eval("WFH_Eligible")) ? "Yes" : "No" %>
             </ItemTemplate>
         </asp:Repeater>
