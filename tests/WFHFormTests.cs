@@ -85,6 +85,16 @@ public class WFHFormTests
     }
 
     [Fact]
+    public void SelfServeSubmitIgnoresAPostedEmployeeId()
+    {
+        var site = OpenForm("E001");
+        var form = Form("btn_Submit", "02/02/2027", "02/02/2027", remarks: "posted id 3");
+        form["hdnEmployeeId"] = "3";
+        site.Post(form);
+        Assert.Contains("Cc: asha@example.com", Site.Mail("posted id 3"));
+    }
+
+    [Fact]
     public void CancelGoesToList()
     {
         var site = OpenForm("E001");

@@ -74,7 +74,7 @@ public partial class Transactions_TA_UI_Transactions_WFHAdd : Base.BasePage, Sys
         targetEmpId   = gintUserId;
         targetEmpCode = gstrEmployeeCodeId;
         int empId;
-        if (int.TryParse(hdnEmployeeId.Value, out empId) && empId > 0 &&
+        if (trEmployeeID.Visible && int.TryParse(hdnEmployeeId.Value, out empId) && empId > 0 &&
             !string.IsNullOrEmpty(txt_EmployeeId.Text.Trim()))
         {
             targetEmpId   = empId;
