@@ -11,23 +11,22 @@ public partial class Masters_ShiftRoasterServer : Base.BasePage
         
         if ((Request.QueryString["newvalue"] != null) && (Request.QueryString["ddlno"] != null)) 
         { 
-        UpdateShiftRoaster(Convert.ToInt32(Request.QueryString["ddlno"].ToString()),Convert.ToInt32(Request.QueryString["newvalue"].ToString()));
+        UpdateShiftRoaster(Convert.ToInt32(Request.QueryString["ddlno"]),Convert.ToInt32(Request.QueryString["newvalue"]));
         } 
         Response.End();
   
     } 
     private void UpdateShiftRoaster(int ddlno, int newvalue)
     {
-        DataSet dt = new DataSet();
-       dt = (DataSet)(Session["RoasterDetails"]);
+       DataSet ds = (DataSet)Session["RoasterDetails"];
        String columnname="Pattern"+ddlno;
 
-       foreach (DataRow dr in dt.Tables[0].Rows)
+       foreach (DataRow dr in ds.Tables[0].Rows)
        {       
            dr[columnname] = newvalue;
        }
 
-      Session["RoasterDetails"] = dt;    
+      Session["RoasterDetails"] = ds;    
     }
 
 }
