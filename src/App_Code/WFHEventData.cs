@@ -46,12 +46,12 @@ public class WFHEventData
                               string strRemarks, string strStatus, int intCompanyId, ref bool isSplit, ref int existingWFHId)
     {
         List<KeyValuePair<DateTime, string>> newDateSessions = new List<KeyValuePair<DateTime, string>>();
-        foreach (KeyValuePair<DateTime, string> ds in dateSessions)
+        foreach (KeyValuePair<DateTime, string> dateSession in dateSessions)
         {
             object objExistingId = DataAccess.ExecuteScalar("SELECT d.WFH_ID FROM WFHDates d JOIN WFHRequests r ON r.WFH_ID = d.WFH_ID WHERE r.EmpAutoID = ? AND d.WFHDate = ?",
-                                                            intEmpAutoId, ds.Key.ToString("yyyy-MM-dd"));
+                                                            intEmpAutoId, dateSession.Key.ToString("yyyy-MM-dd"));
             if (objExistingId == null)
-                newDateSessions.Add(ds);
+                newDateSessions.Add(dateSession);
             else
                 existingWFHId = Convert.ToInt32(objExistingId);
         }
@@ -61,10 +61,10 @@ public class WFHEventData
 
         int intWFHId = Convert.ToInt32(DataAccess.ExecuteScalar("INSERT INTO WFHRequests (EmpAutoID, Reason, Remarks, Status, CompanyId) VALUES (?, ?, '" + strRemarks +
                                                                 "', ?, ?); SELECT last_insert_rowid()", intEmpAutoId, strReason, strStatus, intCompanyId));
-        foreach (KeyValuePair<DateTime, string> ds in newDateSessions)
+        foreach (KeyValuePair<DateTime, string> dateSession in newDateSessions)
         {
-            DataAccess.ExecuteScalar("INSERT INTO WFHDates VALUES (?, ?, ?, ?, ?)", intWFHId, ds.Key.ToString("yyyy-MM-dd"), ds.Value,
-                                     ClassifyClubbing(ds.Key, ds.Value, strEmployeeCode, intCompanyId), GetYearSettingsIdForDate(ds.Key));
+            DataAccess.ExecuteScalar("INSERT INTO WFHDates VALUES (?, ?, ?, ?, ?)", intWFHId, dateSession.Key.ToString("yyyy-MM-dd"), dateSession.Value,
+                                     ClassifyClubbing(dateSession.Key, dateSession.Value, strEmployeeCode, intCompanyId), GetYearSettingsIdForDate(dateSession.Key));
         }
         return intWFHId;
     }

@@ -157,9 +157,9 @@ public partial class Transactions_TA_UI_Transactions_WFHAdd : Base.BasePage, Sys
         warningMessage = string.Empty;
 
         int newClubbedDays = 0;
-        foreach (KeyValuePair<DateTime, string> ds in dateSessions)
+        foreach (KeyValuePair<DateTime, string> dateSession in dateSessions)
         {
-            if (objWFH.ClassifyClubbing(ds.Key, ds.Value, targetEmpCode, intCompanyId) == "Clubbed")
+            if (objWFH.ClassifyClubbing(dateSession.Key, dateSession.Value, targetEmpCode, intCompanyId) == "Clubbed")
                 newClubbedDays++;
         }
         if (newClubbedDays == 0) return false;
@@ -316,8 +316,7 @@ public partial class Transactions_TA_UI_Transactions_WFHAdd : Base.BasePage, Sys
                                           remarks.Replace("'", "''"), status, intCompanyId,
                                           ref isSplit, ref existingWFHId);
 
-        KeyValuePair<DateTime, string> firstSession = dateSessions[0];
-        string fromSession  = firstSession.Value;
+        string fromSession  = dateSessions[0].Value;
         string lastSession  = dateSessions[dateSessions.Count - 1].Value;
         string wfhDateText  = txt_FromDate.Text.Trim() + (fromSession != "Full Day" ? " (" + fromSession + ")" : string.Empty) +
                               (txt_ToDate.Text.Trim() != txt_FromDate.Text.Trim() ? " - " + txt_ToDate.Text.Trim() + (lastSession != "Full Day" ? " (" + lastSession + ")" : string.Empty) : string.Empty);
