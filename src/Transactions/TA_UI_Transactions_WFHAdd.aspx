@@ -4,7 +4,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
-        <asp:HiddenField ID="Hidden1" runat="server" />
+        <asp:HiddenField ID="hdnDateFormat" runat="server" />
         <asp:HiddenField ID="hdnEmployeeId" runat="server" />
         <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
         <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />

@@ -38,7 +38,7 @@ public partial class Transactions_TA_UI_Transactions_WFHAdd : Base.BasePage, Sys
         gstrEmployeeCodeId = Convert.ToString(Session["EmployeeCodeId"]);
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
         gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
-        Hidden1.Value = Convert.ToString(Session["IDateFormat"]);
+        hdnDateFormat.Value = Convert.ToString(Session["IDateFormat"]);
 
         rm = new System.Resources.ResourceManager(Convert.ToString(Session["Session_ActiveLanguage"]), Assembly.Load("App_GlobalResources"));
         ci = Thread.CurrentThread.CurrentCulture;
